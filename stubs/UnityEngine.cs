@@ -97,7 +97,7 @@ namespace UnityEngine
 
 		public Renderer renderer
 		{
-			get { return (Renderer) components.Find(each => each is Renderer); }
+			get { return (Renderer) transform.GetComponent(typeof(Renderer)); }
 		}
 
 		public T AddComponent<T>() where T : Component, new()
