@@ -43,7 +43,7 @@ public class Lab
 			gaze.magnifyobjects[k] = Place("magnified" + k, x, -1.1f, 2);
 			gaze.miscroscopeInScene[k] = Place("microscope" + k, x, 0.8f, 2);
 			gaze.walls[k] = Place("wall" + k, x, 1.5f, 3);
-			gaze.resultTextBoxes[k] = Place("label" + k, x, 2, 2).AddComponent<TextMesh>();
+			gaze.resultTextBoxes[k] = new GameObject("label" + k).AddComponent<TextMesh>();
 			gaze.resultTextBoxes[k].text = "?";
 		}
 		lamp = Place("lamp", 0, 1.2f, 5).AddComponent<SphereCollider>();
@@ -67,7 +67,7 @@ public class Lab
 		return shown;
 	}
 
-	// Eyes just before the target (null: nowhere), facing +z; then a gaze frame.
+	// Eyes just before the target (null: nowhere); then a gaze frame.
 	public void Look(Collider target)
 	{
 		Vector3 eyes = target == null ? new Vector3(0, 1.6f, -20) : target.transform.position - new Vector3(0, 0, 0.55f);
@@ -102,7 +102,7 @@ public static class Program
 			Time.deltaTime = 0.5f;
 			lab.orbit.Update();
 			lab.Look(targets[frame]);
-			Console.WriteLine("frame " + frame + ": orbit camera at " + lab.orbit.transform.position + " facing " + lab.orbit.transform.forward
+			Console.WriteLine("frame " + frame + ": orbit at " + lab.orbit.transform.position
 				+ "; looked at " + (targets[frame] == null ? "nothing" : targets[frame].name) + ", specimen " + lab.gaze.i + ": " + lab.Specimen(lab.gaze.i));
 		}
 		lab.cube.OnTriggerEnter(lab.playerCollider);

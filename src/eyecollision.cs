@@ -83,6 +83,17 @@ public class eyecollision : MonoBehaviour
 			lookedatObject = ((Component) hit.collider).gameObject;
 			if (lookedatObject.gameObject.tag == "eyedetection")
 			{
+				// The specimen shown last goes back to rest first.
+				germs[i].renderer.material = materialTrans;
+				Vector3 rest = miscroscopeInScene[i].transform.position;
+				rest.y = 0.8f;
+				miscroscopeInScene[i].transform.position = rest;
+				rest = magnifyobjects[i].transform.position;
+				rest.y = -1.1f;
+				magnifyobjects[i].transform.position = rest;
+				rest = walls[i].transform.position;
+				rest.y = 1.5f;
+				walls[i].transform.position = rest;
 				// Any eyedetection object not named eyedetect1 to eyedetect3 falls through to
 				// index 3, so all arrays indexed by i need at least four entries.
 				if (lookedatObject.gameObject.name == "eyedetect1")
@@ -145,7 +156,7 @@ public class eyecollision : MonoBehaviour
 				Vector3 localposNew = magnifyobjects[i].transform.position;
 				localposNew.y = liftmaxNew;
 				magnifyobjects[i].transform.position = localposNew;
-				float liftwallNew = 1.0f;
+				float liftwallNew = 1.5f;
 				Vector3 localposwallNew = walls[i].transform.position;
 				localposwallNew.y = liftwallNew;
 				walls[i].transform.position = localposwallNew;
@@ -164,7 +175,6 @@ public class eyecollision : MonoBehaviour
 			Vector3 localposNew = magnifyobjects[i].transform.position;
 			localposNew.y = liftmaxNew;
 			magnifyobjects[i].transform.position = localposNew;
-			// The wall returns to y 1.5 here but to 1.0 when something else is hit.
 			float liftwallNew = 1.5f;
 			Vector3 localposwallNew = walls[i].transform.position;
 			localposwallNew.y = liftwallNew;

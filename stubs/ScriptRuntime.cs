@@ -13,7 +13,7 @@ namespace Boo.Lang.Runtime
 
 		public static object Coerce(object value, Type toType)
 		{
-			return toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType);
+			return value;
 		}
 	}
 }

@@ -42,8 +42,7 @@ namespace UnityEngine
 
 		internal static Vector3 Normalize(Vector3 a)
 		{
-			float length = (float) Math.Sqrt(Dot(a, a));
-			return length > 0 ? a / length : a;
+			return a / (float) Math.Sqrt(Dot(a, a));
 		}
 
 		public override string ToString()
@@ -221,7 +220,7 @@ namespace UnityEngine
 					Vector3 toCenter = each.transform.position - ray.origin;
 					float along = Vector3.Dot(toCenter, ray.direction);
 					float inside = sphere.radius * sphere.radius - Vector3.Dot(toCenter, toCenter);
-					// NaN, so no hit, where the ray passes the sphere by.
+					// NaN where the ray misses.
 					float distance = along - (float) Math.Sqrt(inside + along * along);
 					if (inside < 0 && along > 0 && distance <= nearest)
 					{

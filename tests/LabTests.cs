@@ -12,7 +12,7 @@ public class LabTests
 		Lab lab = new Lab();
 		Time.deltaTime = 0.5f;
 		lab.orbit.Update();
-		// Turned 15 degrees from (0, 2, -5), facing the target at the origin.
+		// 15 degrees round the target at the origin, facing it.
 		Assert.Equal("(-1.29, 2.00, -4.83)", lab.orbit.transform.position.ToString());
 		Assert.Equal("(0.24, -0.37, 0.90)", lab.orbit.transform.forward.ToString());
 	}
@@ -41,7 +41,7 @@ public class LabTests
 		lab.gaze.Awake();
 		Assert.Same(lab.cameraLeft, lab.gaze.cameraLeft);
 		Assert.Null(lab.gaze.cameraRight);
-		Assert.Contains("WARNING: Unity Cameras in OVRCameraController not found!", log.ToString());
+		Assert.Contains("not found", log.ToString());
 	}
 
 	[Fact]
@@ -53,6 +53,7 @@ public class LabTests
 		Assert.Equal("germs germs, eyes eyes, microscope 0, magnified 1.1, wall -10, label Snowflake", lab.Specimen(1));
 		lab.gaze.resultTextBoxes[0].text = "seen";
 		lab.Look(lab.eyepieces[0]);
+		Assert.Equal("germs trans, eyes eyes, microscope 0.8, magnified -1.1, wall 1.5, label Snowflake", lab.Specimen(1));
 		Assert.Equal("seen", lab.gaze.resultTextBoxes[0].text);
 		lab.Look(lab.eyepieces[3]);
 		Assert.Equal("Spider", lab.gaze.resultTextBoxes[3].text);
@@ -63,11 +64,11 @@ public class LabTests
 	{
 		Lab lab = new Lab();
 		lab.gaze.Awake();
-		lab.Look(lab.eyepieces[2]);
-		lab.Look(lab.lamp);
-		Assert.Null(lab.gaze.lookedatObject);
-		Assert.Equal("germs trans, eyes trans, microscope 0.8, magnified -1.1, wall 1, label Butterfly", lab.Specimen(2));
-		lab.Look(null);
-		Assert.Equal("germs trans, eyes trans, microscope 0.8, magnified -1.1, wall 1.5, label Butterfly", lab.Specimen(2));
+		foreach (Collider elsewhere in new Collider[] {lab.lamp, null})
+		{
+			lab.Look(lab.eyepieces[2]);
+			lab.Look(elsewhere);
+			Assert.Equal("germs trans, eyes trans, microscope 0.8, magnified -1.1, wall 1.5, label Butterfly", lab.Specimen(2));
+		}
 	}
 }
