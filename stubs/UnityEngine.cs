@@ -189,8 +189,9 @@ namespace UnityEngine
 
 		public void RotateAround(Vector3 point, Vector3 axis, float angle)
 		{
-			position = point + Rotate(position - point, Vector3.Normalize(axis), angle);
-			forward = Rotate(forward, Vector3.Normalize(axis), angle);
+			axis = Vector3.Normalize(axis);
+			position = point + Rotate(position - point, axis, angle);
+			forward = Rotate(forward, axis, angle);
 		}
 
 		// Rodrigues' rotation formula.
