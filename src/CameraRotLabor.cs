@@ -11,8 +11,8 @@ public class CameraRotLabor : MonoBehaviour
 	{
 		// LookAt runs before RotateAround each frame, so the rotation is applied after aiming;
 		// selectTargetObject must be set or both calls throw.
-		GetComponent(typeof(Transform)).transform.LookAt(this.selectTargetObject);
-		GetComponent(typeof(Transform)).transform.RotateAround(this.selectTargetObject.position, Vector3.up, 30 * Time.deltaTime);
+		transform.LookAt(this.selectTargetObject);
+		transform.RotateAround(this.selectTargetObject.position, Vector3.up, 30 * Time.deltaTime);
 	}
 
 	public virtual void Main()

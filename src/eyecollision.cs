@@ -69,8 +69,8 @@ public class eyecollision : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Transform cameraRightTransform = ((Component) cameraRight).transform;
-		Transform cameraLeftTransform = ((Component) cameraLeft).transform;
+		Transform cameraRightTransform = cameraRight.transform;
+		Transform cameraLeftTransform = cameraLeft.transform;
 		// The ray starts midway between the two eyes but takes its direction from the right camera
 		// only.
 		Vector3 directCenter = cameraRightTransform.forward;
@@ -80,7 +80,7 @@ public class eyecollision : MonoBehaviour
 		// The 0.1 range means only colliders almost touching the head count as looked at.
 		if (Physics.Raycast(centerRay, out hit, 0.1f))
 		{
-			lookedatObject = ((Component) hit.collider).gameObject;
+			lookedatObject = hit.collider.gameObject;
 			if (lookedatObject.gameObject.tag == "eyedetection")
 			{
 				// The specimen shown last goes back to rest first.
