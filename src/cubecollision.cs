@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -22,7 +20,7 @@ public class cubecollision : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		Debug.Log(RuntimeServices.op_Addition("triggere entered ", other.gameObject.tag));
+		Debug.Log("triggere entered " + other.gameObject.tag);
 		if (other.gameObject.tag == "Player")
 		{
 			// Entering with a Player-tagged collider makes the germs visible and parents them to

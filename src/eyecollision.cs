@@ -1,9 +1,5 @@
 using System;
-using System.Collections;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class eyecollision : MonoBehaviour
@@ -38,27 +34,23 @@ public class eyecollision : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		object comp = null;
+		Component[] comp = null;
 		GameObject OVRCamController = null;
 		// Requires an object named OVRCameraController in the scene; if Find returns null the
 		// GetComponentsInChildren call throws.
 		OVRCamController = GameObject.Find("OVRCameraController");
 		comp = OVRCamController.GetComponentsInChildren(typeof(Camera));
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(comp);
-		while (enumerator.MoveNext())
+		foreach (Camera eachCam in comp)
 		{
-			Camera eachCam = (Camera) RuntimeServices.Coerce(enumerator.Current, typeof(Camera));
 			// Cameras are matched by exact name; if either is missing only a warning is logged and
 			// Update will fail on the null camera.
 			if (eachCam.name == "CameraLeft")
 			{
 				cameraLeft = eachCam;
-				UnityRuntimeServices.Update(enumerator, eachCam);
 			}
 			if (eachCam.name == "CameraRight")
 			{
 				cameraRight = eachCam;
-				UnityRuntimeServices.Update(enumerator, eachCam);
 			}
 		}
 		if (cameraLeft == null || cameraRight == null)
