@@ -41,7 +41,7 @@ public class LabTests
 		lab.gaze.Awake();
 		Assert.Same(lab.cameraLeft, lab.gaze.cameraLeft);
 		Assert.Null(lab.gaze.cameraRight);
-		Assert.Contains("not found", log.ToString());
+		Assert.Contains("WARNING: Unity Cameras in OVRCameraController not found!", log.ToString());
 	}
 
 	[Fact]
